@@ -267,30 +267,30 @@ namespace MainForm
 
             comboAuthentication.DataSource = SqlAuthentications;
 
-            textCsvFilePath.Text = MainForm.Properties.Settings.Default["CsvFilePath"].ToString();
+            textCsvFilePath.Text = global::MainForm.Properties.Settings.Default["CsvFilePath"].ToString();
 
             // An empty saved delimiter falls back to ";", the same value the designer sets.
-            textMultiDelimiter.Text = MainForm.Properties.Settings.Default["MultivalueDelimiter"].ToString() == "" ? ";" : MainForm.Properties.Settings.Default["MultivalueDelimiter"].ToString();
+            textMultiDelimiter.Text = global::MainForm.Properties.Settings.Default["MultivalueDelimiter"].ToString() == "" ? ";" : global::MainForm.Properties.Settings.Default["MultivalueDelimiter"].ToString();
 
             comboSourceDataFormat.DataSource = SourceDataFormats;
-            SourceDataFormatType csvFormatType = (SourceDataFormatType)MainForm.Properties.Settings.Default["SourceDataFormat"];
+            SourceDataFormatType csvFormatType = (SourceDataFormatType)global::MainForm.Properties.Settings.Default["SourceDataFormat"];
             SourceDataFormats.SetComboBox(comboSourceDataFormat, csvFormatType);
 
-            DateFormatType DateType = (DateFormatType)MainForm.Properties.Settings.Default["SourceDateFormat"];
+            DateFormatType DateType = (DateFormatType)global::MainForm.Properties.Settings.Default["SourceDateFormat"];
             comboCsvDateFormat.DataSource = DateModes;
-            // A stored date type of None means nothing was saved yet, so the list's default type
+            // A stored date type of Unknown means nothing was saved yet, so the list's default type
             // is used.
-            DateModes.SetComboBox(comboCsvDateFormat, (DateType == DateFormatType.None) ? DateModes.DefaultDateFormatType : DateType);
+            DateModes.SetComboBox(comboCsvDateFormat, (DateType == DateFormatType.Unknown) ? DateModes.DefaultDateFormatType : DateType);
 
             // Set file attachment options
             FileAttachmentOptions.BindComboBox(comboFileAttOptions);
-            FileAttachmentOptions.SetSelected((FileAttachOpts)MainForm.Properties.Settings.Default["FileAttachmentOption"], true);
+            FileAttachmentOptions.SetSelected((FileAttachOpts)global::MainForm.Properties.Settings.Default["FileAttachmentOption"], true);
 
             // Set SQL settings
-            textSqlServerName.Text = MainForm.Properties.Settings.Default["SqlServerName"].ToString();
+            textSqlServerName.Text = global::MainForm.Properties.Settings.Default["SqlServerName"].ToString();
 
             // make sql authentication selections
-            ActiveSqlAuthentication = SqlAuthentications.GetSqlAuthenticationByMode((SqlAuthenticationModes)MainForm.Properties.Settings.Default["SqlAuthenticationMode"]);
+            ActiveSqlAuthentication = SqlAuthentications.GetSqlAuthenticationByMode((SqlAuthenticationModes)global::MainForm.Properties.Settings.Default["SqlAuthenticationMode"]);
             // An unknown saved mode falls back to Windows authentication. In that case the combo
             // index is left unchanged, so the combo may not show the active mode.
             if (ActiveSqlAuthentication == null)
@@ -302,11 +302,11 @@ namespace MainForm
                 comboAuthentication.SelectedIndex = ActiveSqlAuthentication.Index;
             }
 
-            textSqlConnectionString.Text = MainForm.Properties.Settings.Default["SqlConnectionString"].ToString();
-            textSqlUserName.Text = MainForm.Properties.Settings.Default["SqlUserName"].ToString();
-            textSqlPassword.Text = EncryptionHelper.Decrypt(MainForm.Properties.Settings.Default["SqlPassword"].ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
-            textSqlDatabase.Text = MainForm.Properties.Settings.Default["SqlDatabase"].ToString();
-            textSqlTable.Text = MainForm.Properties.Settings.Default["SqlTable"].ToString();
+            textSqlConnectionString.Text = global::MainForm.Properties.Settings.Default["SqlConnectionString"].ToString();
+            textSqlUserName.Text = global::MainForm.Properties.Settings.Default["SqlUserName"].ToString();
+            textSqlPassword.Text = EncryptionHelper.Decrypt(global::MainForm.Properties.Settings.Default["SqlPassword"].ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
+            textSqlDatabase.Text = global::MainForm.Properties.Settings.Default["SqlDatabase"].ToString();
+            textSqlTable.Text = global::MainForm.Properties.Settings.Default["SqlTable"].ToString();
 
             // Runs after ActiveSqlAuthentication is set, because the switch below dereferences it.
             UiRefreshSqlOptions();
@@ -373,42 +373,42 @@ namespace MainForm
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 textCsvFilePath.Text = openFileDialog.FileName;
-                MainForm.Properties.Settings.Default["CsvFilePath"] = textCsvFilePath.Text;
-                MainForm.Properties.Settings.Default.Save();
+                global::MainForm.Properties.Settings.Default["CsvFilePath"] = textCsvFilePath.Text;
+                global::MainForm.Properties.Settings.Default.Save();
             }
         }
 
         // Store each setting if we leave the field
         private void textSqlServerName_Leave(object sender, EventArgs e)
         {
-            MainForm.Properties.Settings.Default["SqlServerName"] = textSqlServerName.Text;
-            MainForm.Properties.Settings.Default.Save();
+            global::MainForm.Properties.Settings.Default["SqlServerName"] = textSqlServerName.Text;
+            global::MainForm.Properties.Settings.Default.Save();
         }
 
         private void textUserName_Leave(object sender, EventArgs e)
         {
-            MainForm.Properties.Settings.Default["SqlUserName"] = textSqlUserName.Text;
-            MainForm.Properties.Settings.Default.Save();
+            global::MainForm.Properties.Settings.Default["SqlUserName"] = textSqlUserName.Text;
+            global::MainForm.Properties.Settings.Default.Save();
         }
 
         private void textSqlPassword_Leave(object sender, EventArgs e)
         {
             // The password is saved only in encrypted form, and FormMain_Load decrypts it with the
             // same key string.
-            MainForm.Properties.Settings.Default["SqlPassword"] = EncryptionHelper.Encrypt(textSqlPassword.Text, "ENCRYPTION_KEY_PLACEHOLDER");
-            MainForm.Properties.Settings.Default.Save();
+            global::MainForm.Properties.Settings.Default["SqlPassword"] = EncryptionHelper.Encrypt(textSqlPassword.Text, "ENCRYPTION_KEY_PLACEHOLDER");
+            global::MainForm.Properties.Settings.Default.Save();
         }
 
         private void textSqlDatabase_Leave(object sender, EventArgs e)
         {
-            MainForm.Properties.Settings.Default["SqlDatabase"] = textSqlDatabase.Text;
-            MainForm.Properties.Settings.Default.Save();
+            global::MainForm.Properties.Settings.Default["SqlDatabase"] = textSqlDatabase.Text;
+            global::MainForm.Properties.Settings.Default.Save();
         }
 
         private void textCsvFilePath_Leave(object sender, EventArgs e)
         {
-            MainForm.Properties.Settings.Default["CsvFilePath"] = textCsvFilePath.Text;
-            MainForm.Properties.Settings.Default.Save();
+            global::MainForm.Properties.Settings.Default["CsvFilePath"] = textCsvFilePath.Text;
+            global::MainForm.Properties.Settings.Default.Save();
         }
 
         /// <summary>
@@ -420,8 +420,8 @@ namespace MainForm
             if (!UiUpdating)
             {
                 ActiveSqlAuthentication = (SqlAuthentication)comboAuthentication.Items[comboAuthentication.SelectedIndex];
-                MainForm.Properties.Settings.Default["SqlAuthenticationMode"] = (int)ActiveSqlAuthentication.Mode;
-                MainForm.Properties.Settings.Default.Save();
+                global::MainForm.Properties.Settings.Default["SqlAuthenticationMode"] = (int)ActiveSqlAuthentication.Mode;
+                global::MainForm.Properties.Settings.Default.Save();
 
                 UiRefreshSqlOptions();
 
@@ -433,8 +433,8 @@ namespace MainForm
 
         private void textConnectionString_Leave(object sender, EventArgs e)
         {
-            MainForm.Properties.Settings.Default["SqlConnectionString"] = textSqlConnectionString.Text;
-            MainForm.Properties.Settings.Default.Save();
+            global::MainForm.Properties.Settings.Default["SqlConnectionString"] = textSqlConnectionString.Text;
+            global::MainForm.Properties.Settings.Default.Save();
         }
 
         private void btnOpenLogFolder_Click(object sender, EventArgs e)
@@ -517,8 +517,8 @@ namespace MainForm
                 if (openFileDialog.FileName != "")
                 {
                     textCsvFilePath.Text = openFileDialog.FileName;
-                    MainForm.Properties.Settings.Default["CsvFilePath"] = openFileDialog.FileName;
-                    MainForm.Properties.Settings.Default.Save();
+                    global::MainForm.Properties.Settings.Default["CsvFilePath"] = openFileDialog.FileName;
+                    global::MainForm.Properties.Settings.Default.Save();
                     InvalidateStepOnChange();
                 }
             }
@@ -526,8 +526,8 @@ namespace MainForm
 
         private void textSqlTable_Leave(object sender, EventArgs e)
         {
-            MainForm.Properties.Settings.Default["SqlTable"] = textSqlTable.Text;
-            MainForm.Properties.Settings.Default.Save();
+            global::MainForm.Properties.Settings.Default["SqlTable"] = textSqlTable.Text;
+            global::MainForm.Properties.Settings.Default.Save();
         }
 
         /// <summary>
@@ -1014,8 +1014,8 @@ namespace MainForm
             if (comboCsvDateFormat.SelectedIndex > -1)
             {
                 DateMode DateMode = (DateMode)comboCsvDateFormat.Items[comboCsvDateFormat.SelectedIndex];
-                MainForm.Properties.Settings.Default["SourceDateFormat"] = (int)DateMode.Type;
-                MainForm.Properties.Settings.Default.Save();
+                global::MainForm.Properties.Settings.Default["SourceDateFormat"] = (int)DateMode.Type;
+                global::MainForm.Properties.Settings.Default.Save();
             }
         }
 
@@ -1024,8 +1024,8 @@ namespace MainForm
             if (comboSourceDataFormat.SelectedIndex > -1)
             {
                 SourceDataFormat SourceDataFormat = (SourceDataFormat)comboSourceDataFormat.Items[comboSourceDataFormat.SelectedIndex];
-                MainForm.Properties.Settings.Default["SourceDataFormat"] = (int)SourceDataFormat.Format;
-                MainForm.Properties.Settings.Default.Save();
+                global::MainForm.Properties.Settings.Default["SourceDataFormat"] = (int)SourceDataFormat.Format;
+                global::MainForm.Properties.Settings.Default.Save();
             }
         }
 
@@ -1129,8 +1129,8 @@ namespace MainForm
 
         private void textMultiDelimiter_Leave(object sender, EventArgs e)
         {
-            MainForm.Properties.Settings.Default["MultivalueDelimiter"] = textMultiDelimiter.Text;
-            MainForm.Properties.Settings.Default.Save();
+            global::MainForm.Properties.Settings.Default["MultivalueDelimiter"] = textMultiDelimiter.Text;
+            global::MainForm.Properties.Settings.Default.Save();
         }
 
         private void textMultiDelimiter_TextChanged(object sender, EventArgs e)
@@ -1140,8 +1140,8 @@ namespace MainForm
 
         private void textCsvFilePath_Leave_1(object sender, EventArgs e)
         {
-            MainForm.Properties.Settings.Default["CsvFilePath"] = textCsvFilePath.Text;
-            MainForm.Properties.Settings.Default.Save();
+            global::MainForm.Properties.Settings.Default["CsvFilePath"] = textCsvFilePath.Text;
+            global::MainForm.Properties.Settings.Default.Save();
         }
 
         /// <summary>
@@ -1151,8 +1151,8 @@ namespace MainForm
         {
             if (!UiUpdating)
             {
-                MainForm.Properties.Settings.Default["FileAttachmentOption"] = (int)FileAttachmentOptions.GetSelected().Option;
-                MainForm.Properties.Settings.Default.Save();
+                global::MainForm.Properties.Settings.Default["FileAttachmentOption"] = (int)FileAttachmentOptions.GetSelected().Option;
+                global::MainForm.Properties.Settings.Default.Save();
             }
         }
 
