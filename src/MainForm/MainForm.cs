@@ -7,8 +7,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 using TurboAccount;
 using System.Text;
 
@@ -409,7 +407,7 @@ namespace MainForm
                         string existingfile = dr["DLLNAme"].ToString();
                         string DLLCheckSum = dr["DLLCheckSum"].ToString();
                         bool allowDownload = false;
-                        string basePath = Path.GetFullPath(serverPath).TrimEnd('\\') + "\\";
+                        string basePath = Path.GetFullPath(serverPath + "\\");
                         string targetFile = Path.GetFullPath(serverPath + "\\" + existingfile);
                         if (!targetFile.StartsWith(basePath, StringComparison.OrdinalIgnoreCase))
                             continue;
