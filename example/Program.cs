@@ -1,10 +1,14 @@
 // The README's example: a short program beside MainForm.exe that calls the classes from other
 // versions of the code, which nothing in the wizard opens or calls.
+//   Example.exe menu                     the menu shell MainForm, with the settings of Example.exe.config
 //   Example.exe music FOLDER AUDIOFILE   the music folder helpers on FOLDER\music
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using MainForm;
 
 static class Program
@@ -12,13 +16,42 @@ static class Program
     [STAThread]
     static int Main(string[] Args)
     {
+        if (Args.Length == 1 && Args[0] == "menu")
+        {
+            Menu();
+            return 0;
+        }
         if (Args.Length == 3 && Args[0] == "music")
         {
             Music(Args[1], Args[2]);
             return 0;
         }
-        Console.WriteLine("usage: Example.exe music FOLDER AUDIOFILE");
+        Console.WriteLine("usage: Example.exe menu | Example.exe music FOLDER AUDIOFILE");
         return 1;
+    }
+
+    /// <summary>
+    /// Shows MainForm, again while it asks for a new login (Relogin).
+    /// </summary>
+    static void Menu()
+    {
+        NameValueCollection Settings = ConfigurationManager.AppSettings;
+        MainForm.MainForm Window;
+        do
+        {
+            Window = new MainForm.MainForm();
+            Window.ConnectionString = Settings["ConnectionString"];
+            Window.VCloudServerConnString = Settings["VCloudServerConnString"];
+            Window.VCloudUpgradeServer = Settings["VCloudUpgradeServer"];
+            Window.LoginName = Settings["LoginName"];
+            Window.Organisation = Settings["Organisation"];
+            Window.ProfileID = int.Parse(Settings["ProfileID"]);
+            Window.LicenseKey = Settings["LicenseKey"];
+            Window.DBID = int.Parse(Settings["DBID"]);
+            Window.FirstTimeLogin = int.Parse(Settings["FirstTimeLogin"]);
+            Window.ShowDialog();
+        }
+        while (Window.Relogin);
     }
 
     /// <summary>
