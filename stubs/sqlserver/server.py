@@ -109,16 +109,14 @@ def quote(name):
 
 
 def split_statements(sql):
-    statements, current = [], ""
-    for line in sql.splitlines(True):
-        current += line
-        while ";" in current and sqlite3.complete_statement(current[:current.index(";") + 1]):
-            cut = current.index(";") + 1
-            statements.append(current[:cut])
-            current = current[cut:]
-    if current.strip():
-        statements.append(current)
-    return [s.strip().rstrip(";") for s in statements if s.strip().rstrip(";").strip()]
+    """Cuts a batch at each ';' that ends a whole statement (not one inside a literal)."""
+    statements, start = [], 0
+    for end in (i + 1 for i, c in enumerate(sql) if c == ";"):
+        if sqlite3.complete_statement(sql[start:end]):
+            statements.append(sql[start:end])
+            start = end
+    statements.append(sql[start:])
+    return [s.strip().rstrip(";").strip() for s in statements if s.strip().rstrip(";").strip()]
 
 
 def run(db, sql, params):
@@ -179,10 +177,6 @@ class Reader:
             chunks.append(self.take(n))
 
 
-def days_to_date(days, base):
-    return base + datetime.timedelta(days=days)
-
-
 def read_value(r):
     """Reads one RPC parameter's TYPE_INFO and value; returns the value as a Python object."""
     t = r.unpack("B")
@@ -221,16 +215,15 @@ def read_value(r):
         return decimal.Decimal(magnitude if sign else -magnitude).scaleb(-scale)
     if t == 0x28:  # DATEN
         n = r.unpack("B")
-        return None if n == 0 else days_to_date(int.from_bytes(r.take(3), "little"), datetime.date(1, 1, 1))
+        return None if n == 0 else datetime.date(1, 1, 1) + datetime.timedelta(days=int.from_bytes(r.take(3), "little"))
     if t in (0xA5, 0xAD, 0xA7, 0xAF, 0xE7, 0xEF):  # var/fixed binary, char, nchar
         max_length = r.unpack("H")
         if t not in (0xA5, 0xAD):
             r.take(5)
-        b = r.plp() if max_length == 0xFFFF else None
-        if max_length != 0xFFFF:
-            n = r.unpack("H")
-            b = None if n == 0xFFFF else r.take(n)
-        return decode(t, b)
+        if max_length == 0xFFFF:
+            return decode(t, r.plp())
+        n = r.unpack("H")
+        return decode(t, None if n == 0xFFFF else r.take(n))
     if t in (0x22, 0x23, 0x63):  # IMAGE, TEXT, NTEXT
         r.unpack("I")
         if t != 0x22:
