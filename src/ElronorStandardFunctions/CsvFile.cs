@@ -102,7 +102,6 @@ namespace ElronorStandardFunctions
             int c;
             while ((c = Reader.Read()) != -1)
             {
-                AnyText = true;
                 if (InQuotes)
                 {
                     if (c != '"')
@@ -133,18 +132,18 @@ namespace ElronorStandardFunctions
                     {
                         Reader.Read();
                     }
-                    if (Fields.Count == 0 && Field.Length == 0)
+                    if (AnyText)
                     {
-                        // a blank line
-                        AnyText = false;
-                        continue;
+                        break;
                     }
-                    break;
+                    // a blank line
+                    continue;
                 }
                 else
                 {
                     Field.Append((char)c);
                 }
+                AnyText = true;
             }
             if (!AnyText)
             {
