@@ -470,11 +470,13 @@ namespace MainForm
 
         /// <summary>
         /// The DataSource is cleared and then set again to the same list. This makes the grid
-        /// rebuild its rows after the list changed in place.
+        /// rebuild its rows after the list changed in place. The list's CurrencyManager is
+        /// refreshed first, so it does not keep a position past the end of a shortened list.
         /// </summary>
         private void UiRefreshFieldMaps()
         {
             GridFieldMaps.DataSource = null;
+            ((CurrencyManager)BindingContext[FieldMaps]).Refresh();
             GridFieldMaps.Rows.Clear();
             GridFieldMaps.DataSource = FieldMaps;
         }
@@ -565,6 +567,7 @@ namespace MainForm
             }
             UiSetExportSqlServerSettings(Export.SqlServer);
             GridSourceFields.DataSource = null;
+            ((CurrencyManager)BindingContext[SourceFields]).Refresh();
             GridSourceFields.Rows.Clear();
             GridSourceFields.DataSource = SourceFields;
 

@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Linq;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -9,8 +10,16 @@ namespace MainForm.Tests
     /// <summary>
     /// The wizard window as the start opens it.
     /// </summary>
+    [Collection("SqlServer")]
     public class FormMainTests
     {
+        private readonly SqlServerStandIn Sql;
+
+        public FormMainTests(SqlServerStandIn Sql_)
+        {
+            Sql = Sql_;
+        }
+
         private static ApplicationSettingsBase Settings
         {
             get { return (ApplicationSettingsBase)typeof(FormMain).Assembly.GetType("MainForm.Properties.Settings").GetProperty("Default").GetValue(null); }
@@ -94,6 +103,45 @@ namespace MainForm.Tests
                 Assert.Equal("pa55 word", Find<TextBox>(Form, "textSqlPassword").Text);
                 Assert.Equal("Exports", Find<TextBox>(Form, "textSqlDatabase").Text);
                 Assert.Equal("Documents", Find<TextBox>(Form, "textSqlTable").Text);
+            }
+        }
+
+        [Fact]
+        public void RemovingTheLastMapKeepsTheOthersInTheGridAndTheMapFile()
+        {
+            Settings.Reset();
+            string Csv = Path.GetTempFileName();
+            File.WriteAllText(Csv, "Title,Attachments,Extracted Attachments\nA,a.txt,files/a.txt\n");
+            using (FormMain Form = Open())
+            {
+                Type(Form, "textCsvFilePath", Csv);
+                Find<Button>(Form, "btnNextStep").PerformClick();
+                Find<ComboBox>(Form, "comboAuthentication").SelectedIndex = 1;
+                Type(Form, "textSqlServerName", Sql.ServerName);
+                Type(Form, "textSqlUserName", "exporter");
+                Type(Form, "textSqlPassword", "secret");
+                Type(Form, "textSqlDatabase", "Exports");
+                Type(Form, "textSqlTable", "Documents");
+                Find<Button>(Form, "btnNextStep").PerformClick();
+                Assert.Equal("tabFieldMappings", Find<TabControl>(Form, "tabControl1").SelectedTab.Name);
+
+                DataGridView Sources = Find<DataGridView>(Form, "GridSourceFields");
+                DataGridView Dests = Find<DataGridView>(Form, "GridDestFields");
+                DataGridView Maps = Find<DataGridView>(Form, "GridFieldMaps");
+                Find<Button>(Form, "btnFieldMapsClear").PerformClick();
+                foreach (string[] Pair in new[] { new[] { "Title", "Title" }, new[] { "Attachments", "FileName" }, new[] { "Extracted Attachments", "FilePath" } })
+                {
+                    Sources.CurrentCell = Sources.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.Equals(Pair[0])).Cells[0];
+                    Dests.CurrentCell = Dests.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.Equals(Pair[1])).Cells[0];
+                    Find<Button>(Form, "btnFieldMapAddNow").PerformClick();
+                }
+                Assert.Equal(3, Maps.Rows.Count);
+
+                Maps.CurrentCell = Maps.Rows[2].Cells[0];
+                Find<Button>(Form, "btnFieldMapRem").PerformClick();
+                Assert.Equal(2, Maps.Rows.Count);
+                string MapFile = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "SqlAttachments", "defaultmaps.csv");
+                Assert.Equal(3, File.ReadAllLines(MapFile).Length);
             }
         }
     }
