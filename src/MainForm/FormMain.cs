@@ -1108,8 +1108,9 @@ namespace MainForm
         }
 
         /// <summary>
-        /// If the user chooses to abort, the UI thread polls every 20 ms until IsExporting turns
-        /// false before the form may close. No or Cancel keeps the form open.
+        /// If the user chooses to abort, the UI thread handles its messages every 20 ms until the
+        /// export thread has ended, so the thread's Invoke calls can run, before the form may
+        /// close. No or Cancel keeps the form open.
         /// </summary>
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -1118,9 +1119,9 @@ namespace MainForm
                 if(MessageBox.Show("An export is in progress do you wish to abort?", "Exporting", MessageBoxButtons.YesNoCancel) == DialogResult.Yes)
                 {
                     Export.CancelExport();
-                    while(Export.IsExporting)
+                    while(!ExportThread.Join(20))
                     {
-                        Thread.Sleep(20);
+                        Application.DoEvents();
                     }
                 }
                 else

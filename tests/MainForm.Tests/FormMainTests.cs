@@ -1,7 +1,9 @@
+using System;
 using System.Configuration;
 using System.Linq;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -106,35 +108,64 @@ namespace MainForm.Tests
             }
         }
 
-        [Fact]
-        public void RemovingTheLastMapKeepsTheOthersInTheGridAndTheMapFile()
+        /// <summary>
+        /// Opens the wizard on a CSV and the stand-in's Documents table, clears the maps and adds
+        /// one for each pair of source field and column, as a user picks them in the two grids.
+        /// </summary>
+        private FormMain OpenWithMaps(string CsvText, params string[] Pairs)
         {
             Settings.Reset();
             string Csv = Path.GetTempFileName();
-            File.WriteAllText(Csv, "Title,Attachments,Extracted Attachments\nA,a.txt,files/a.txt\n");
-            using (FormMain Form = Open())
-            {
-                Type(Form, "textCsvFilePath", Csv);
-                Find<Button>(Form, "btnNextStep").PerformClick();
-                Find<ComboBox>(Form, "comboAuthentication").SelectedIndex = 1;
-                Type(Form, "textSqlServerName", Sql.ServerName);
-                Type(Form, "textSqlUserName", "exporter");
-                Type(Form, "textSqlPassword", "secret");
-                Type(Form, "textSqlDatabase", "Exports");
-                Type(Form, "textSqlTable", "Documents");
-                Find<Button>(Form, "btnNextStep").PerformClick();
-                Assert.Equal("tabFieldMappings", Find<TabControl>(Form, "tabControl1").SelectedTab.Name);
+            File.WriteAllText(Csv, CsvText);
+            FormMain Form = Open();
+            Type(Form, "textCsvFilePath", Csv);
+            Find<Button>(Form, "btnNextStep").PerformClick();
+            Find<ComboBox>(Form, "comboAuthentication").SelectedIndex = 1;
+            Type(Form, "textSqlServerName", Sql.ServerName);
+            Type(Form, "textSqlUserName", "exporter");
+            Type(Form, "textSqlPassword", "secret");
+            Type(Form, "textSqlDatabase", "Exports");
+            Type(Form, "textSqlTable", "Documents");
+            Find<Button>(Form, "btnNextStep").PerformClick();
+            Assert.Equal("tabFieldMappings", Find<TabControl>(Form, "tabControl1").SelectedTab.Name);
 
-                DataGridView Sources = Find<DataGridView>(Form, "GridSourceFields");
-                DataGridView Dests = Find<DataGridView>(Form, "GridDestFields");
-                DataGridView Maps = Find<DataGridView>(Form, "GridFieldMaps");
-                Find<Button>(Form, "btnFieldMapsClear").PerformClick();
-                foreach (string[] Pair in new[] { new[] { "Title", "Title" }, new[] { "Attachments", "FileName" }, new[] { "Extracted Attachments", "FilePath" } })
+            DataGridView Sources = Find<DataGridView>(Form, "GridSourceFields");
+            DataGridView Dests = Find<DataGridView>(Form, "GridDestFields");
+            Find<Button>(Form, "btnFieldMapsClear").PerformClick();
+            for (int i = 0; i < Pairs.Length; i += 2)
+            {
+                Sources.CurrentCell = Sources.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.Equals(Pairs[i])).Cells[0];
+                Dests.CurrentCell = Dests.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.Equals(Pairs[i + 1])).Cells[0];
+                Find<Button>(Form, "btnFieldMapAddNow").PerformClick();
+            }
+            return Form;
+        }
+
+        /// <summary>
+        /// Answers the next message box with this caption, as a user clicks one of its buttons.
+        /// </summary>
+        private static void Answer(string Caption, DialogResult Result)
+        {
+            System.Windows.Forms.Timer Tick = new System.Windows.Forms.Timer { Interval = 50 };
+            Tick.Tick += (s, e) =>
+            {
+                Form Box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == Caption);
+                if (Box != null)
                 {
-                    Sources.CurrentCell = Sources.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.Equals(Pair[0])).Cells[0];
-                    Dests.CurrentCell = Dests.Rows.Cast<DataGridViewRow>().First(r => r.Cells[0].Value.Equals(Pair[1])).Cells[0];
-                    Find<Button>(Form, "btnFieldMapAddNow").PerformClick();
+                    Tick.Stop();
+                    Box.DialogResult = Result;
                 }
+            };
+            Tick.Start();
+        }
+
+        [Fact]
+        public void RemovingTheLastMapKeepsTheOthersInTheGridAndTheMapFile()
+        {
+            using (FormMain Form = OpenWithMaps("Title,Attachments,Extracted Attachments\nA,a.txt,files/a.txt\n",
+                "Title", "Title", "Attachments", "FileName", "Extracted Attachments", "FilePath"))
+            {
+                DataGridView Maps = Find<DataGridView>(Form, "GridFieldMaps");
                 Assert.Equal(3, Maps.Rows.Count);
 
                 Maps.CurrentCell = Maps.Rows[2].Cells[0];
@@ -143,6 +174,46 @@ namespace MainForm.Tests
                 string MapFile = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "SqlAttachments", "defaultmaps.csv");
                 Assert.Equal(3, File.ReadAllLines(MapFile).Length);
             }
+        }
+
+        /// <summary>
+        /// The stand-in is held back while a row is being inserted, so the export is still
+        /// running when the window is closed and the abort is confirmed. The window runs on its own
+        /// thread so that a hang fails the test rather than stopping the run.
+        /// </summary>
+        [Fact]
+        public void ClosingDuringAnExportAndAbortingStopsItAndCloses()
+        {
+            Sql.Query("Exports", "DELETE FROM Documents");
+            Exception Failure = null;
+            Thread Window = new Thread(() =>
+            {
+                try
+                {
+                    FormMain Form = OpenWithMaps("Universal Id\n" + string.Join("\n", Enumerable.Range(1, 60).Select(i => "D-" + i)), "Universal Id", "DocumentId");
+                    Find<Button>(Form, "btnNextStep").PerformClick();
+                    Find<Button>(Form, "btnNextStep").PerformClick();
+                    Answer("Confirm", DialogResult.OK);
+                    Find<Button>(Form, "btnExportNow").PerformClick();
+                    while (Form.labelProcessedCount.Text != "1")
+                    {
+                        Application.DoEvents();
+                    }
+                    Sql.Hold(true);
+                    new Thread(() => { Thread.Sleep(1000); Sql.Hold(false); }).Start();
+                    Answer("Exporting", DialogResult.Yes);
+                    Form.Close();
+                    Assert.True(Form.IsDisposed);
+                }
+                catch (Exception e)
+                {
+                    Failure = e;
+                }
+            }) { IsBackground = true };
+            Window.Start();
+            Assert.True(Window.Join(TimeSpan.FromSeconds(60)), "The window hung after the abort was confirmed");
+            Assert.Null(Failure);
+            Assert.InRange(Sql.Query("Exports", "SELECT DocumentId FROM Documents").Rows.Count, 1, 2);
         }
     }
 }

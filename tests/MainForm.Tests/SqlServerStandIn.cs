@@ -77,6 +77,14 @@ namespace MainForm.Tests
             return Rows;
         }
 
+        /// <summary>
+        /// Holds the stand-in back (stops its process) or lets it go on, as a busy server would.
+        /// </summary>
+        public void Hold(bool Held)
+        {
+            Process.Start("kill", (Held ? "-STOP " : "-CONT ") + Server.Id).WaitForExit();
+        }
+
         public void Dispose()
         {
             Server.Kill();
