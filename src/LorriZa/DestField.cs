@@ -20,14 +20,17 @@ namespace LorriZa
         }
 
         /// <summary>
-        /// Unrecognised type names leave Variant only on success paths: Enum.TryParse sets the out
-        /// value to default (BigInt) when it fails.
+        /// The schema's "numeric" is SQL Server's other name for decimal; other type names that are
+        /// not SqlDbType members, such as sql_variant, give Variant.
         /// </summary>
         public DestField(string Name_, string TypeString, int MaxLength_)
         {
             Name = Name_;
             System.Data.SqlDbType SqlType = System.Data.SqlDbType.Variant;
-            Enum.TryParse(TypeString, true, out SqlType);
+            if (!Enum.TryParse(TypeString, true, out SqlType))
+            {
+                SqlType = String.Equals(TypeString, "numeric", StringComparison.OrdinalIgnoreCase) ? System.Data.SqlDbType.Decimal : System.Data.SqlDbType.Variant;
+            }
             Type = SqlType;
             MaxLength = MaxLength_;
         }

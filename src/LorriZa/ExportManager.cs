@@ -128,7 +128,18 @@ namespace LorriZa
                         LabelProcessedCount.Text = ProcessedCount.ToString();
                     });
 
-                    if (ExportSourceRecord(ValueStrings, InsertCommand))
+                    // A row the server refuses, or a value or file that can't be read, stops the
+                    // export with its error.
+                    try
+                    {
+                        RecordExported = ExportSourceRecord(ValueStrings, InsertCommand);
+                    }
+                    catch (Exception ex)
+                    {
+                        LastError = ex.Message;
+                        goto CloseFiles;
+                    }
+                    if (RecordExported)
                     {
                         ExportedCount++;
                         LabelExportedCount.Invoke((MethodInvoker)delegate
@@ -155,7 +166,7 @@ namespace LorriZa
                     }
                 }
             }
-            // Reached only when every row was read without cancel or demo stop.
+            // Reached only when every row was read without cancel, error or demo stop.
             ExportComplete = true;
 
         CloseFiles:

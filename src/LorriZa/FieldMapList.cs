@@ -169,18 +169,17 @@ namespace LorriZa
             bool Success = false;
             try
             {
-                StreamWriter Writer = new StreamWriter(CsvFilePath);
-
-                Writer.Write("SourceFieldname,SourceFiledType,DestFieldname,DestFieldType,DestMaxLength");
-                Writer.WriteLine("");
-
-                foreach (FieldMap FieldMap in this)
+                using (StreamWriter Writer = new StreamWriter(CsvFilePath))
                 {
-                    Writer.Write(FieldMap.GetCsvString());
+                    Writer.Write("SourceFieldname,SourceFiledType,DestFieldname,DestFieldType,DestMaxLength");
                     Writer.WriteLine("");
-                }
 
-                Writer.Close();
+                    foreach (FieldMap FieldMap in this)
+                    {
+                        Writer.Write(FieldMap.GetCsvString());
+                        Writer.WriteLine("");
+                    }
+                }
                 Success = true;
             }
             catch (Exception e)

@@ -29,6 +29,7 @@ namespace LorriZa
             if (!SourceCsvFile.GetColumnHeaders())
             {
                 LastError = "Unable to get column headers";
+                SourceCsvFile.CloseFile();
                 return false;
             }
             foreach (string ColumnHeader in SourceCsvFile.ColumnHeaders)

@@ -102,6 +102,7 @@ namespace LorriZa
                     Fields.Add(new DestField(ColName, DataType, MaxLength));
                 }
             }
+            Conn.Close();
             Fields.SortByName();
             return Fields;
         }

@@ -95,6 +95,14 @@ namespace MainForm.Tests
 
             Assert.Empty(Sql.Settings("Exports", "Nope").GetTableFieldList("Nope"));
 
+            Sql.Query("Exports", "CREATE TABLE IF NOT EXISTS Prices (Price numeric(10,2))");
+            Assert.Equal(SqlDbType.Decimal, Sql.Settings("Exports", "Prices").GetTableFieldList("Prices")[0].Type);
+
+            // With a pool of one connection, a second read waits for the first one's connection.
+            SqlServerSettings OneConnection = Typed("Data Source=" + Sql.ServerName + ";Initial Catalog=Exports;Max Pool Size=1;Connect Timeout=2;User ID=a;Password=b");
+            Assert.NotNull(OneConnection.GetTableFieldList("Documents"));
+            Assert.NotNull(OneConnection.GetTableFieldList("Documents"));
+
             SqlServerSettings Nowhere = Typed("Data Source=127.0.0.1,1;Connect Timeout=2;User ID=a;Password=b");
             Assert.Null(Nowhere.GetTableFieldList("Documents"));
             Assert.NotEqual("", Nowhere.LastError);
@@ -151,13 +159,24 @@ namespace MainForm.Tests
         }
 
         [Fact]
-        public void ExportStopsWithTheServersErrorWhenTheDatabaseIsMissing()
+        public void ExportStopsWithTheErrorWhenTheDatabaseIsMissingOrAValueDoesNotFitItsColumn()
         {
             ExportManager Manager = Export(SampleCsv, SampleMaps(), FileAttachOpts.Expand,
                 Typed("Data Source=" + Sql.ServerName + ";Initial Catalog=NoSuchDatabase;Connect Timeout=2;User ID=a;Password=b"));
             Assert.False(Manager.ExportComplete);
             Assert.False(Manager.IsExporting);
             Assert.Contains("Cannot open database \"NoSuchDatabase\"", Manager.LastError);
+
+            string Csv = Path.GetTempFileName();
+            File.WriteAllText(Csv, "Universal Id,Pages\nD-1,3\nD-2,n/a\nD-3,4\n");
+            FieldMapList Maps = new FieldMapList();
+            Maps.Append(new FieldMap(new SourceField("Universal Id", SourceFieldTypes.UniversalId), new DestField("DocumentId", "nvarchar", 20)));
+            Maps.Append(new FieldMap(new SourceField("Pages", SourceFieldTypes.Any), new DestField("Pages", "int", 0)));
+            Manager = Export(Csv, Maps, FileAttachOpts.Expand);
+            Assert.False(Manager.ExportComplete);
+            Assert.False(Manager.IsExporting);
+            Assert.Equal(1, Manager.ExportedCount);
+            Assert.Contains("Failed to convert parameter value", Manager.LastError);
         }
     }
 }
