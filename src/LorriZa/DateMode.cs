@@ -29,12 +29,12 @@ namespace LorriZa
         }
 
         /// <summary>
-        /// Maps a culture short-date pattern to a layout type. Any pattern not listed, for example
-        /// "d.M.yyyy" or "M/d/yyyy", falls back to DayMonthYear.
+        /// Maps a culture short-date pattern to a layout type. A pattern not listed, for example
+        /// "d.M.yyyy", "M/d/yyyy" or "yyyy-MM-dd", takes the layout its first part gives.
         /// </summary>
         public static DateFormatType GetFormatType(string FormatText)
         {
-            DateFormatType Fmt = DateFormatType.DayMonthYear;
+            DateFormatType Fmt = FormatText.StartsWith("M") ? DateFormatType.MonthDayYear : FormatText.StartsWith("y") ? DateFormatType.YearMonthDay : DateFormatType.DayMonthYear;
 
             switch (FormatText)
             {

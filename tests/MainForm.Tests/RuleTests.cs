@@ -117,6 +117,14 @@ namespace MainForm.Tests
         }
 
         [Fact]
+        public void DefaultDateLayoutFollowsTheCulturesPattern()
+        {
+            Assert.Equal(DateFormatType.MonthDayYear, DateMode.GetFormatType("M/d/yyyy"));
+            Assert.Equal(DateFormatType.YearMonthDay, DateMode.GetFormatType("yyyy-MM-dd"));
+            Assert.Equal(DateFormatType.DayMonthYear, DateMode.GetFormatType("dd.MM.yyyy"));
+        }
+
+        [Fact]
         public void WizardStepsStopAtEitherEnd()
         {
             WizardSteps Steps = new WizardSteps();
