@@ -192,13 +192,12 @@ namespace MainForm
         }
 
         /// <summary>
-        /// Runs on ExportThread, not the UI thread. A fresh ExportManager is made for every run, so
-        /// counters and flags such as ExportComplete, DemoLimitReached and
+        /// Runs on ExportThread, not the UI thread. btnExportNow_Click makes a fresh ExportManager
+        /// for every run, so counters and flags such as ExportComplete, DemoLimitReached and
         /// RecordsWithAnyErrorsCount start clean each time.
         /// </summary>
         private void ExportNow()
         {
-            Export = new ExportManager();
             // Invoke blocks until the UI thread has copied the settings. This guarantees the
             // export starts with a complete snapshot and that controls are only read on the thread
             // that owns them.
@@ -251,6 +250,8 @@ namespace MainForm
             {
                 btnCancelExport.Enabled = true;
                 btnExportNow.Enabled = false;
+                // Made here, on the UI thread, so Cancel and closing act on the manager that runs.
+                Export = new ExportManager();
                 ExportThread = new Thread(ExportNow);
                 ExportThread.Start();
             }
@@ -533,12 +534,12 @@ namespace MainForm
         }
 
         /// <summary>
-        /// Pushes every UI setting into Export first, so the field list is read with the connection
+        /// Pushes the SQL settings into Export first, so the field list is read with the connection
         /// values now on screen.
         /// </summary>
         private void btnDestFieldsRefresh_Click(object sender, EventArgs e)
         {
-            UiSetExportSettings(Export);
+            UiSetExportSqlServerSettings(Export.SqlServer);
             DestFields = Export.SqlServer.GetTableFieldList(Export.SqlServer.TableName);
             GridDestFields.DataSource = null;
             GridDestFields.Rows.Clear();
@@ -680,11 +681,11 @@ namespace MainForm
                         UiRefreshFieldMaps();
                         InvalidateStepOnChange(); 
                     }
+                    else
+                    {
+                        MessageBox.Show("Unable open selected file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
-            }
-            else
-            {
-                MessageBox.Show("Unable open selected file", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
          }
         /// <summary>
@@ -1108,13 +1109,14 @@ namespace MainForm
         }
 
         /// <summary>
-        /// If the user chooses to abort, the UI thread handles its messages every 20 ms until the
-        /// export thread has ended, so the thread's Invoke calls can run, before the form may
-        /// close. No or Cancel keeps the form open.
+        /// While the export thread runs, from Export Now on, closing asks first. If the user
+        /// chooses to abort, the UI thread handles its messages every 20 ms until the export thread
+        /// has ended, so the thread's Invoke calls can run, before the form may close. No or Cancel
+        /// keeps the form open.
         /// </summary>
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if(Export.IsExporting)
+            if(ExportThread != null && ExportThread.IsAlive)
             {
                 if(MessageBox.Show("An export is in progress do you wish to abort?", "Exporting", MessageBoxButtons.YesNoCancel) == DialogResult.Yes)
                 {

@@ -142,9 +142,10 @@ namespace MainForm.Tests
         }
 
         /// <summary>
-        /// Answers the next message box with this caption, as a user clicks one of its buttons.
+        /// Answers the next message box with this caption, as a user clicks one of its buttons. The
+        /// timer stops once the box has been answered.
         /// </summary>
-        private static void Answer(string Caption, DialogResult Result)
+        private static System.Windows.Forms.Timer Answer(string Caption, DialogResult Result)
         {
             System.Windows.Forms.Timer Tick = new System.Windows.Forms.Timer { Interval = 50 };
             Tick.Tick += (s, e) =>
@@ -157,6 +158,7 @@ namespace MainForm.Tests
                 }
             };
             Tick.Start();
+            return Tick;
         }
 
         [Fact]
@@ -177,9 +179,9 @@ namespace MainForm.Tests
         }
 
         /// <summary>
-        /// The stand-in is held back while a row is being inserted, so the export is still
-        /// running when the window is closed and the abort is confirmed. The window runs on its own
-        /// thread so that a hang fails the test rather than stopping the run.
+        /// The stand-in is held back, so the export is still connecting when the window is closed,
+        /// right after Export Now, and the abort is confirmed. The window runs on its own thread so
+        /// that a hang fails the test rather than stopping the run.
         /// </summary>
         [Fact]
         public void ClosingDuringAnExportAndAbortingStopsItAndCloses()
@@ -194,15 +196,12 @@ namespace MainForm.Tests
                     Find<Button>(Form, "btnNextStep").PerformClick();
                     Find<Button>(Form, "btnNextStep").PerformClick();
                     Answer("Confirm", DialogResult.OK);
-                    Find<Button>(Form, "btnExportNow").PerformClick();
-                    while (Form.labelProcessedCount.Text != "1")
-                    {
-                        Application.DoEvents();
-                    }
                     Sql.Hold(true);
                     new Thread(() => { Thread.Sleep(1000); Sql.Hold(false); }).Start();
-                    Answer("Exporting", DialogResult.Yes);
+                    Find<Button>(Form, "btnExportNow").PerformClick();
+                    System.Windows.Forms.Timer Abort = Answer("Exporting", DialogResult.Yes);
                     Form.Close();
+                    Assert.False(Abort.Enabled, "Closing did not ask about the running export");
                     Assert.True(Form.IsDisposed);
                 }
                 catch (Exception e)
@@ -213,7 +212,7 @@ namespace MainForm.Tests
             Window.Start();
             Assert.True(Window.Join(TimeSpan.FromSeconds(60)), "The window hung after the abort was confirmed");
             Assert.Null(Failure);
-            Assert.InRange(Sql.Query("Exports", "SELECT DocumentId FROM Documents").Rows.Count, 1, 2);
+            Assert.InRange(Sql.Query("Exports", "SELECT DocumentId FROM Documents").Rows.Count, 0, 1);
         }
     }
 }
