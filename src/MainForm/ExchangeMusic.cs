@@ -29,6 +29,7 @@ namespace MainForm
                 // on.
                 p.WaitForExit();
                 int returnValue = p.ExitCode;
+                p.Dispose();
             }
             catch (System.Exception e)
             {

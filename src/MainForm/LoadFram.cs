@@ -42,8 +42,8 @@ namespace MainForm
         public static void SetInfo(List<MusicAssetClass> data)
         {
             string texts = string.Join("\r\n\r\n", data.Select(a => string.Format(FORMAT_SONGS, a.name)));
-            // Volume is always written with two decimals, e.g. 0.5 becomes 0.50.
-            string assetext = string.Join("\r\n\r\n", data.Select(a => string.Format(FORMAT_DATA, a.name, a.file, a.volume.ToString("0.00"))));
+            // Volume is always written with two decimals and a point, e.g. 0.5 becomes 0.50.
+            string assetext = string.Join("\r\n\r\n", data.Select(a => string.Format(FORMAT_DATA, a.name, a.file, a.volume.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture))));
 
             // Existing files are overwritten; a missing file is never created.
             if (File.Exists(SONGS_ASSET))
@@ -56,9 +56,9 @@ namespace MainForm
         {
             if (!Directory.Exists(REMOVE_FLODER))
                 Directory.CreateDirectory(REMOVE_FLODER);
-            // Each name maps to an .ogg file in the music folder and is moved into Remove;
-            // File.Move throws if the target already exists.
-            searchList.ForEach(a => File.Move(string.Format(FORMAT_PATH, DATA_FLODER, a), string.Format(FORMAT_PATH, REMOVE_FLODER, a)));
+            // Each name maps to an .ogg file in the music folder and is moved into Remove, in place
+            // of a file of the same name removed before.
+            searchList.ForEach(a => { File.Copy(string.Format(FORMAT_PATH, DATA_FLODER, a), string.Format(FORMAT_PATH, REMOVE_FLODER, a), true); File.Delete(string.Format(FORMAT_PATH, DATA_FLODER, a)); });
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using Xunit;
 
@@ -84,7 +85,11 @@ namespace MainForm.Tests
         {
             List<MusicAssetClass> List = LoadFram.GetInfo();
             List[1].volume = 0.5m;
+            // A culture whose decimal separator is a comma still writes a point.
+            CultureInfo Culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             LoadFram.SetInfo(List);
+            CultureInfo.CurrentCulture = Culture;
             Assert.Equal("song = {\r\n\tname = \"Rain\"\r\n}\r\n\r\nsong = {\r\n\tname = \"Wind, strong\"\r\n}", File.ReadAllText(Songs.Music("songs.txt")));
             Assert.EndsWith("\tvolume = 0.80\r\n}\r\n\r\nmusic = {\r\n\tname = \"Wind, strong\"\r\n\tfile = \"wind\"\r\n\tvolume = 0.50\r\n}", File.ReadAllText(Songs.Music("songs.asset")));
             Assert.Equal(0.5m, LoadFram.GetInfo()[1].volume);
