@@ -154,8 +154,10 @@ namespace MainForm
                         }
 
                     }
-                    catch
-                    { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("Menu: " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                     finally
                     { }
                 }
@@ -334,12 +336,16 @@ namespace MainForm
             else
             {
                 ArrayList arrProfile = new ArrayList();
+                // A profile that is not a number stays in the box, and nothing changes.
+                int NewProfileID;
+                if (!int.TryParse(ProfileInfo.Text, out NewProfileID))
+                    return;
                 arrProfile.Add("@ProfileID=" + ProfileInfo.Text);
                 new SqlLibrary().ExecuteSpNew(ConnectionString, "VCloud_SystemProc_ChangeProfile", arrProfile, true);
                 MainMenu.Items.Clear();
                 MenuGenerator.RunWorkerAsync();
                 ProfileInfo.Visible = false;
-                ProfileID = Convert.ToInt32(ProfileInfo.Text);
+                ProfileID = NewProfileID;
             }
         }
 
@@ -354,7 +360,8 @@ namespace MainForm
 
         private void MenuGenerator_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            this.UpgradeCheck.RunWorkerAsync();
+            if (!this.UpgradeCheck.IsBusy)
+                this.UpgradeCheck.RunWorkerAsync();
         }
         public void OpenUpgrade(string Mode)
         {
@@ -429,8 +436,11 @@ namespace MainForm
                             ArrayList arrDataAbstract1 = new System.Collections.ArrayList();
                             arrDataAbstract1.Add("@RecID=" + RecID);
                             DataTable DT1 = new SqlLibrary().ExecuteSpNew(UpgradeServerConnString, "GetDLLStream", arrDataAbstract1, true,false);
-                            Byte[] blobstream = (Byte[])DT1.Rows[0]["DLLStream"];
-                            File.WriteAllBytes(targetFile, blobstream);
+                            if (DT1 != null && DT1.Rows.Count > 0)
+                            {
+                                Byte[] blobstream = (Byte[])DT1.Rows[0]["DLLStream"];
+                                File.WriteAllBytes(targetFile, blobstream);
+                            }
 
                         }
                         System.Threading.Thread.Sleep(50);
@@ -477,7 +487,8 @@ namespace MainForm
 
         private void UpgradeCheckWatchDog_Tick(object sender, EventArgs e)
         {
-            UpgradeCheck.RunWorkerAsync();
+            if (!UpgradeCheck.IsBusy)
+                UpgradeCheck.RunWorkerAsync();
             UpgradeCheckWatchDog.Enabled = false;
         }
 
