@@ -58,7 +58,12 @@ namespace MainForm
                 Directory.CreateDirectory(REMOVE_FLODER);
             // Each name maps to an .ogg file in the music folder and is moved into Remove, in place
             // of a file of the same name removed before.
-            searchList.ForEach(a => { File.Copy(string.Format(FORMAT_PATH, DATA_FLODER, a), string.Format(FORMAT_PATH, REMOVE_FLODER, a), true); File.Delete(string.Format(FORMAT_PATH, DATA_FLODER, a)); });
+            searchList.ForEach(a =>
+            {
+                string song = string.Format(FORMAT_PATH, DATA_FLODER, a);
+                File.Copy(song, string.Format(FORMAT_PATH, REMOVE_FLODER, a), true);
+                File.Delete(song);
+            });
         }
     }
 }
